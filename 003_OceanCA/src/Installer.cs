@@ -63,7 +63,11 @@ namespace OceanCA
             // the file is missing, the dictionary stays empty and those steps do nothing.
             LoadParameterFile(true);
 
-            RegisterModule(true);
+            // Without the host's registration tool the config file is edited by hand.
+            if (LoadRegisterModule())
+                RegisterModule(true);
+            else
+                RegisterModuleByHand();
             // Plugin registration is keyed on the MSI product code. Without a code there is
             // nothing to register the plugin under, so the step is skipped.
             if (!string.IsNullOrEmpty(this.productCode))
@@ -110,7 +114,10 @@ namespace OceanCA
             // list, so uninstall leaves those paths in the host config.
             LoadParameterFile(false);
 
-            RegisterModule(false);
+            if (LoadRegisterModule())
+                RegisterModule(false);
+            else
+                UnregisterModuleByHand();
             if (!string.IsNullOrEmpty(this.productCode))
             {
                 RegisterPlugin(false);
@@ -293,8 +300,8 @@ namespace OceanCA
             {
                 foreach (var config in configurations.Values)
                 {
-                    // If the registration tool cannot be found, configManager is null and every
-                    // later call returns null, so the whole pass silently does nothing.
+                    // Install and Uninstall come here only when the registration tool has loaded;
+                    // otherwise they edit the config by hand.
                     object configManager = this.InstantiateRegModClass(FindConfigPath(config.ConfigFileName));
                     
                     foreach (Module module in config.Modules)
