@@ -17,9 +17,12 @@ namespace InpefaPluginLicensor
 	{
 		/// <summary>
 		/// Every gateway call appends a script name such as "getLicenses.php" to this base, so it
-		/// must keep its trailing slash.
+		/// must keep its trailing slash. It is the GatewayServer setting of the licensor's config file.
 		/// </summary>
-		public const string SERVER_NAME = "https://lc.codemeter.com/FIRM_CODE/gateways/";
+		public static string SERVER_NAME
+		{
+			get { return Properties.Settings.Default.GatewayServer; }
+		}
 
 		private static InpefaPluginLicensorPrefs appPrefs = null;
         private static bool isSessionStartedByCommander = false;

@@ -35,7 +35,7 @@ namespace InpefaPluginLicensor
 
 			WibuLcGatewayApi.JsonGetTicketInformation getTicketInformationObj = new WibuLcGatewayApi.JsonGetTicketInformation();
 			WibuLcGatewayApi.JsonReturnType status = WibuLcGatewayApi.JsonCall.GetTicketInformation(ticket, webServiceRoot, out getTicketInformationObj);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
@@ -57,7 +57,7 @@ namespace InpefaPluginLicensor
 			//GetLicenseInformationFile
 			WibuLcGatewayApi.JsonGetLicenseInformationFile getLicenseInformationFileObj;
 			status = WibuLcGatewayApi.JsonCall.GetLicenseInformationFile(ticket, CmAccessMode, ticketLicenseId, webServiceRoot, out getLicenseInformationFileObj);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
@@ -84,7 +84,7 @@ namespace InpefaPluginLicensor
 			//Request CmActLicense from the license server
 			WibuLcGatewayApi.JsonGetLicenses getLicensesObj;
 			status = WibuLcGatewayApi.JsonCall.GetLicenses(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out getLicensesObj);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
@@ -92,7 +92,7 @@ namespace InpefaPluginLicensor
 			//GetTicketInformation
 			//(get serial number of secure container)
 			status = WibuLcGatewayApi.JsonCall.GetTicketInformation(ticket, webServiceRoot, out getTicketInformationObj);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
@@ -104,7 +104,7 @@ namespace InpefaPluginLicensor
 			//(Get a license update for already stored activation licenses on secure container)
 			WibuLcGatewayApi.JsonGetLicenseUpdateAgain getLicenseUpdateAgainObj;
 			status = WibuLcGatewayApi.JsonCall.GetLicenseUpdateAgain(ticket, secureContainerSerialNumber, webServiceRoot, out getLicenseUpdateAgainObj);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
@@ -127,7 +127,7 @@ namespace InpefaPluginLicensor
 			// Send Information returned from last API call to License Server
 			WibuLcGatewayApi.JsonConfirmLicenseUpdate jsonConfirmLicenseUpdate;
 			status = WibuLcGatewayApi.JsonCall.ConfirmLicenseUpdate(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonConfirmLicenseUpdate);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
@@ -142,7 +142,7 @@ namespace InpefaPluginLicensor
 			// Returning on every license...
 			WibuLcGatewayApi.JsonReturnLicenses jsonReturnLicences;
 			status = WibuLcGatewayApi.JsonCall.ReturnLicenses(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonReturnLicences);
-			if (status != WibuLcGatewayApi.JsonReturnType.Success)
+			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}

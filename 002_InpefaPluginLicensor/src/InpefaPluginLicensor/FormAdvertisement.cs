@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using WibuLcGatewayApi;
 using Alsator.Wibu;
 using Alsator.Utils;
-using Alsator.Enum;
 
 namespace InpefaPluginLicensor
 {

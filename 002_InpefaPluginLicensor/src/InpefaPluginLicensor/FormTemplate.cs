@@ -22,6 +22,18 @@ namespace InpefaPluginLicensor
 		public FormTemplate()
 		{
 			InitializeComponent();
+			templateScaled = true;
+		}
+
+		/// <summary>
+		/// Mono scales a page's controls a second time when the page's own designer code sets
+		/// AutoScaleDimensions again; only the page itself takes that second scaling.
+		/// </summary>
+		private bool templateScaled;
+
+		protected override bool ScaleChildren
+		{
+			get { return !templateScaled; }
 		}
 		
 		/// <summary>

@@ -1,4 +1,3 @@
-using Alsator.Api.JsonRpc;
 using System;
 
 namespace WibuLcGatewayApi

@@ -6,7 +6,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using System.Web.Script.Serialization;
 using System.Linq;
-using Alsator.Api.JsonRpc;
 
 namespace WibuLcGatewayApi
 {

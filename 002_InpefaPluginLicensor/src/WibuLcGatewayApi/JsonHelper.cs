@@ -1,18 +1,17 @@
 using System.Collections.Generic;
 using System.Linq;
-using Alsator.Api.JsonRpc;
 
 namespace WibuLcGatewayApi
 {
     /// <summary>
     /// Helper methods for the JsonMessageJsonClasses
     /// </summary>
-    public class JsonHelper
+    public static class JsonHelper
     {
         /// <summary>
         /// Converts a CmContainerTypeDetails to a CmContainerType
         /// </summary>
-        public static CodeMeter.CmContainerType getLicenseType(CmContainerTypeDetails cmContainerTypeDetails)
+        public static CodeMeter.CmContainerType getLicenseType(this CmContainerTypeDetails cmContainerTypeDetails)
         {
             // Ranges are checked from the top down. For example, 6000000 gives CmActLicense,
             // 200000 gives CmDongle, 6000 gives CmActLicense, and 4999 gives CmDongle.

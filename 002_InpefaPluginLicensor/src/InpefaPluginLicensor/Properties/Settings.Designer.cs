@@ -15,5 +15,18 @@ namespace InpefaPluginLicensor.Properties
                 return defaultInstance;
             }
         }
+
+        /// <summary>
+        /// The gateway address from the licensor's config file.
+        /// </summary>
+        [System.Configuration.ApplicationScopedSetting]
+        [System.Configuration.DefaultSettingValue("https://lc.codemeter.com/FIRM_CODE/gateways/")]
+        public string GatewayServer
+        {
+            get
+            {
+                return (string)this["GatewayServer"];
+            }
+        }
     }
 }
