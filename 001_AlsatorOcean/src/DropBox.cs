@@ -154,6 +154,7 @@ namespace Alsator.Ocean
         }
         protected void HandleException(Exception ex, string msg)
         {
+            ShowError("Error " + msg + ":\n" + ex.Message);
         }
 
 

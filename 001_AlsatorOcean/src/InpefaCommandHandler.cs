@@ -3,8 +3,6 @@ using Slb.Ocean.Petrel.Commands;
 using Slb.Ocean.Petrel.Contexts;
 using Slb.Ocean.Petrel.UI;
 using Slb.Ocean.Petrel.UI.Controls;
-using Slb.Ocean.Petrel.UI.Controls.Forms;
-using Slb.Ocean.Petrel.Well;
 using Slb.Ocean.Petrel.DomainObject.Well;
 using Slb.Ocean.Petrel.Workflow;
 using Slb.Ocean.Basics;

@@ -5,8 +5,6 @@ using Slb.Ocean.Petrel.Commands;
 using Slb.Ocean.Petrel.Contexts;
 using Slb.Ocean.Petrel.UI;
 using Slb.Ocean.Petrel.UI.Controls;
-using Slb.Ocean.Petrel.UI.Controls.Forms;
-using Slb.Ocean.Petrel.Well;
 using Slb.Ocean.Core;
 using Slb.Ocean.Petrel.Workflow;
 using System.Diagnostics;

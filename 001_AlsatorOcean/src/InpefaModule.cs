@@ -10,7 +10,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Slb.Ocean.Petrel.Commands;
 using Slb.Ocean.Petrel.UI.Controls;
-using Slb.Ocean.Petrel.UI.Controls.Forms;
 using Alsator.Properties;
 
 
@@ -46,7 +45,7 @@ namespace Alsator.Ocean
 
             // Convert the workstep into a process - this also adds a UI presence that allows execution
             // from a dialog box (launched for example from the context menu).
-            var process = new WorkstepProcessWrapper(workstep);
+            var process = new InteractiveWorkstepProcessWrapper(workstep);
 
             // Create a command 'Alsator.Ocean.InpefaCommand' to allow the tool to be activated using GUIEngine XML
             PetrelSystem.CommandManager.CreateCommand("Alsator.Ocean.InpefaCommand", new InpefaCommandHandler());

@@ -7,7 +7,6 @@ using Slb.Ocean.Petrel.UI;
 using Slb.Ocean.Petrel.UI.Controls;
 using SlbUI = Slb.Ocean.Petrel.UI.Controls;
 using AlsatorLicensorCommander;
-using Slb.Ocean.Petrel.PetrelProject;
 
 // This UI was initially created using the Windows Forms Designer.
 namespace Alsator.Ocean
