@@ -26,6 +26,13 @@ class Gateway : IDisposable
         return "http://127.0.0.1:" + port + "/";
     }
 
+    /// <summary>Points the licensor's config file beside the tests at 127.0.0.1, where nothing answers.</summary>
+    public static void PointLicensorHere()
+    {
+        string config = typeof(InpefaPluginLicensor.AppSystem).Assembly.Location + ".config";
+        File.WriteAllText(config, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(config), "<value>[^<]*</value>", "<value>" + FreeUrl() + "</value>"));
+    }
+
     public Gateway()
     {
         Url = FreeUrl();

@@ -272,8 +272,7 @@ public class LicensorTests : IDisposable
     [Fact]
     public void HiddenSessionRunsWithoutWindowAndSavesItsMessages()
     {
-        string config = typeof(AppSystem).Assembly.Location + ".config";
-        File.WriteAllText(config, File.ReadAllText(config).Replace("https://lc.codemeter.com/FIRM_CODE/gateways/", Gateway.FreeUrl()));
+        Gateway.PointLicensorHere();
         AppSystem.Init();
         AppSystem.GetAppPrefs().WriteWibuTicket("");
         AppSystem.Term();
