@@ -27,8 +27,22 @@ public class LicensorTests : IDisposable
     public void Dispose()
     {
         if (AppSystem.IsInit())
-            AppSystem.Term();
+            Term();
+        Settle();
         Directory.Delete(dir, true);
+    }
+
+    /// <summary>PrefsFile's finalizer saves the file again: let it run now, not while another test reads.</summary>
+    static void Settle()
+    {
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+    }
+
+    static void Term()
+    {
+        AppSystem.Term();
+        Settle();
     }
 
     static void UseGateway(string url)
@@ -193,7 +207,7 @@ public class LicensorTests : IDisposable
             Assert.Equal(1, asked);
             Assert.Equal(2, gateway.Requests.Count);
 
-            AppSystem.Term();
+            Term();
             AppSystem.Init();
             Assert.Equal("proxyuser", ((NetworkCredential)Communication.proxyCredential).UserName);
             Assert.Equal("secret", ((NetworkCredential)Communication.proxyCredential).Password);
@@ -275,7 +289,7 @@ public class LicensorTests : IDisposable
         Gateway.PointLicensorHere();
         AppSystem.Init();
         AppSystem.GetAppPrefs().WriteWibuTicket("");
-        AppSystem.Term();
+        Term();
         System.Diagnostics.Process licensor = System.Diagnostics.Process.Start(typeof(AppSystem).Assembly.Location,
             CommandLineParser.HiddenSessionArgument + " " + CommandLineParser.SessionUuidArgument + Guid.NewGuid());
         Assert.True(licensor.WaitForExit(60000));

@@ -124,6 +124,9 @@ public class PluginTests
         args.Boreholes = checkedWells;
         InpefaWorkstepUI ui = new InpefaWorkstepUI(new InpefaWorkstep(), args, null);
         Field<DropBox>(ui, "inputDB").Obj = project.GR;
+        Form form = new Form();
+        form.Controls.Add(ui);
+        form.Show();
         return ui;
     }
 
@@ -139,6 +142,21 @@ public class PluginTests
         Assert.StartsWith("INPEFA Log Transform plug-in:\n\nNo licence is available for this plug-in.\n\nDetails: WUPI: the licence was refused", PetrelLogger.ErrorBoxes.Last());
         Assert.Null(TestProject.Log(well, "GR INPEFA"));
         Assert.Equal("Licence unallocated", Field<Label>(ui, "licenseStatusLB").Text);
+    }
+
+    [Fact]
+    public void RegisterStartsTheLicensorWizard()
+    {
+        Gateway.PointLicensorHere();
+        InpefaWorkstepUI ui = Window(new TestProject(), new InpefaWorkstep.Arguments());
+        Field<TabControl>(ui, "tabControl1").SelectedIndex = 2;
+        Field<Button>(ui, "registerPB").PerformClick();
+        string pid = null;
+        for (int i = 0; i < 100 && pid == null; i++, System.Threading.Thread.Sleep(100))
+            pid = Directory.GetDirectories("/proc").Select(Path.GetFileName).FirstOrDefault(p => p.All(char.IsDigit)
+                && File.Exists("/proc/" + p + "/cmdline") && File.ReadAllText("/proc/" + p + "/cmdline").Contains("InpefaPluginLicensor.exe\0/commander:gui\0/session:"));
+        Assert.NotNull(pid);
+        System.Diagnostics.Process.GetProcessById(int.Parse(pid)).Kill();
     }
 
     [Fact]
