@@ -195,7 +195,7 @@ namespace Alsator
                 reason = string.Format("it has no marker of the {0} well top '{1}'.", name, horizon.Name);
                 return double.NaN;
             }
-            double crossing = SurfaceCrossing(borehole, surface, logEnd);
+            double crossing = SurfaceCrossing(borehole, surface);
             if (double.IsNaN(crossing))
                 reason = string.Format("it does not reach the {0} surface '{1}'.", name, surface.Name);
             return crossing;
@@ -203,12 +203,12 @@ namespace Alsator
 
         /// <summary>
         /// The first MD at which the trajectory passes through the surface, searched from MD 0 to the
-        /// deeper of the log's end and the borehole's deepest MD; NaN when it does not.
+        /// borehole's deepest MD; NaN when it does not.
         /// </summary>
-        private static double SurfaceCrossing(Borehole borehole, Surface surface, double logEnd)
+        private static double SurfaceCrossing(Borehole borehole, Surface surface)
         {
             const int steps = 1000;
-            double end = Math.Max(logEnd, borehole.MDRange.Max);
+            double end = borehole.MDRange.Max;
             double prevMD = 0, prev = HeightAbove(borehole, surface, 0);
             for (int i = 1; i <= steps; i++)
             {
