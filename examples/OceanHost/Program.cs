@@ -14,11 +14,14 @@ using Slb.Ocean.Petrel.Contexts;
 using Slb.Ocean.Petrel.DomainObject;
 using Slb.Ocean.Petrel.DomainObject.Well;
 using Slb.Ocean.Petrel.HelpService;
+using Slb.Ocean.Petrel.UI;
+using Slb.Ocean.Petrel.Workflow;
 
 // Example: does the Petrel host's part for the INPEFA plug-in. It opens a project with the wells and
 // the log of a file (one line per sample: well,MD,value; the log is named after the file), loads the
 // plug-in, shows a toggle button for each command of the ribbon configurations, a button for each
-// help entry and the project's objects to drag into the plug-in's window.
+// help entry and for each process of the process diagram, and the project's objects to drag into the
+// plug-in's window.
 // OceanHost <log file> [m|ft]
 static class OceanHost
 {
@@ -35,7 +38,7 @@ static class OceanHost
         modules.ForEach(m => m.IntegratePresentation());
 
         Form main = new Form { Text = "Petrel (example host): " + plugin.Name, ClientSize = new Size(420, 320) };
-        FlowLayoutPanel ribbon = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
+        FlowLayoutPanel ribbon = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
         foreach (XElement button in PetrelSystem.ConfigurationService.Configurations.SelectMany(c => XDocument.Parse(c).Descendants("ToggleButton")))
             ribbon.Controls.Add(ToggleButton((string)button.Attribute("Text"), (StateCommandHandler)PetrelSystem.CommandManager.Commands[(string)button.Attribute("Command")]));
         foreach (PluginHelpManifest manifest in PetrelSystem.HelpService.Manifests)
@@ -45,6 +48,9 @@ static class OceanHost
             button.Click += delegate { help.Show(); };
             ribbon.Controls.Add(button);
         }
+        ToolTip tips = new ToolTip { ShowAlways = true };
+        foreach (KeyValuePair<WorkstepProcessWrapper, string> process in PetrelSystem.ProcessDiagram.Processes)
+            ribbon.Controls.Add(ProcessButton(process.Key, process.Value, tips));
         main.Controls.Add(InputTree());
         main.Controls.Add(ribbon);
         main.FormClosed += delegate
@@ -97,6 +103,30 @@ static class OceanHost
             following = false;
         };
         timer.Start();
+        return button;
+    }
+
+    /// <summary>
+    /// A process of the process diagram, as the Processes pane offers it: opens the control that the
+    /// workflow editor's UI factory creates for a new argument package, with the window modes that
+    /// the host would offer while the process is open.
+    /// </summary>
+    static Button ProcessButton(WorkstepProcessWrapper process, string folder, ToolTip tips)
+    {
+        IAppearance appearance = (IAppearance)process.Workstep;
+        Button button = new Button { Text = folder + ": " + appearance.Text, Image = appearance.Image, TextImageRelation = TextImageRelation.ImageBeforeText, AutoSize = true };
+        tips.SetToolTip(button, ((IDescriptionSource)process.Workstep).Description.ShortDescription);
+        button.Click += delegate
+        {
+            object arguments = process.Workstep.CreateUntypedArgumentPackage();
+            Control ui = PetrelSystem.WorkflowEditor.UIFactories[arguments.GetType()].CreateDialogUI(process.Workstep, arguments, new WorkflowContext());
+            Label modes = new Label { Text = "Window modes: " + string.Join(", ", process.WindowModes.Select(m => m.Name)), Dock = DockStyle.Bottom };
+            Form dialog = new Form { Text = appearance.Text };
+            dialog.Controls.Add(ui);
+            dialog.Controls.Add(modes);
+            dialog.ClientSize = new Size(ui.Width, ui.Height + modes.Height);
+            dialog.Show();
+        };
         return button;
     }
 

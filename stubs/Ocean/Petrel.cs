@@ -238,6 +238,8 @@ namespace Slb.Ocean.Petrel.Workflow
 {
     public abstract class Workstep
     {
+        /// <summary>A new argument package, for a host that does not know the package's type.</summary>
+        public abstract object CreateUntypedArgumentPackage();
     }
 
     public abstract class Workstep<TArgumentPackage> : Workstep
@@ -247,6 +249,11 @@ namespace Slb.Ocean.Petrel.Workflow
         protected abstract string UniqueIdCore { get; }
 
         public TArgumentPackage CreateArgumentPackage()
+        {
+            return CreateArgumentPackageCore();
+        }
+
+        public override object CreateUntypedArgumentPackage()
         {
             return CreateArgumentPackageCore();
         }
