@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using Alsator.Utils;
@@ -82,6 +83,31 @@ public class LicensorTests : IDisposable
         Assert.Equal("proxyuser", read.ReadProxyCredential().UserName);
         Assert.Equal("secret", read.ReadProxyCredential().Password);
         Assert.Equal("", new InpefaPluginLicensorPrefs(Path.Combine(dir, "new.info"), "prefs_root", true).ReadWibuTicket());
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static void WriteTicketAndDrop(string file, string ticket, bool save)
+    {
+        InpefaPluginLicensorPrefs prefs = new InpefaPluginLicensorPrefs(file, "prefs_root", true);
+        prefs.WriteWibuTicket(ticket);
+        if (save)
+            prefs.Save();
+    }
+
+    [Fact]
+    public void CollectedPrefsNeitherOverwriteANewerSaveNorEndTheProcess()
+    {
+        string file = Path.Combine(dir, "prefs.info");
+        WriteTicketAndDrop(file, "OLD-TICKET", true);
+        InpefaPluginLicensorPrefs newer = new InpefaPluginLicensorPrefs(file, "prefs_root", true);
+        newer.WriteWibuTicket("NEW-TICKET");
+        newer.Save();
+        // A file stands where the folder of these prefs would have to be made.
+        File.WriteAllText(Path.Combine(dir, "blocked"), "");
+        WriteTicketAndDrop(Path.Combine(dir, "blocked", "prefs.info"), "LOST-TICKET", false);
+        Settle();
+        Assert.Equal("NEW-TICKET", new InpefaPluginLicensorPrefs(file, "prefs_root", true).ReadWibuTicket());
+        GC.KeepAlive(newer);
     }
 
     [Fact]

@@ -118,6 +118,7 @@ namespace InpefaPluginLicensor
 				}
 				catch(Exception x)
 				{
+					this.Cursor = Cursors.Default;
 					MessageBox.Show(Globals.GetMessage(x, "\n"));
 					// Goes back to the previous page; without one, the refresh below still runs
 					// and leaves Finish disabled.

@@ -81,10 +81,11 @@ namespace WibuLcGatewayApi
             try
             {
                 // read response
-                var reader = new StreamReader(webRequest.GetResponse().GetResponseStream());
-                Response = reader.ReadToEnd();
-                reader.Close();
-                webRequest.GetResponse().Close();
+                using (var webResponse = webRequest.GetResponse())
+                using (var reader = new StreamReader(webResponse.GetResponseStream()))
+                {
+                    Response = reader.ReadToEnd();
+                }
                 try {
                     JavaScriptSerializer jSerializer = new JavaScriptSerializer();
                     JsonMessage jObj = jSerializer.Deserialize<JsonMessage>(Response);
@@ -117,21 +118,24 @@ namespace WibuLcGatewayApi
             {
                 if (wexc.Response != null)
                 {
-                    try
+                    using (wexc.Response)
                     {
-                        var response = (HttpWebResponse)wexc.Response;
-                        // 503 and 407 get their own results. Any other error status falls through:
-                        // its body becomes Message and ServerNotFound is returned.
-                        if (response.StatusCode == HttpStatusCode.ServiceUnavailable)
-                            return JsonReturnType.TemporarilyUnreachable;
-                        if (response.StatusCode == HttpStatusCode.ProxyAuthenticationRequired)
-                            return JsonReturnType.ProxyAuthenticationRequired;
-                    }
-                    catch { }
+                        try
+                        {
+                            var response = (HttpWebResponse)wexc.Response;
+                            // 503 and 407 get their own results. Any other error status falls through:
+                            // its body becomes Message and ServerNotFound is returned.
+                            if (response.StatusCode == HttpStatusCode.ServiceUnavailable)
+                                return JsonReturnType.TemporarilyUnreachable;
+                            if (response.StatusCode == HttpStatusCode.ProxyAuthenticationRequired)
+                                return JsonReturnType.ProxyAuthenticationRequired;
+                        }
+                        catch { }
 
-                    // Read Response-Body
-                    var reader = new StreamReader(wexc.Response.GetResponseStream());
-                    Message = reader.ReadToEnd();
+                        // Read Response-Body
+                        using (var reader = new StreamReader(wexc.Response.GetResponseStream()))
+                            Message = reader.ReadToEnd();
+                    }
                 }
                 else
                 {

@@ -18,9 +18,11 @@ namespace Alsator.Utils
 			msg = msg.Replace("\n", "\r\n");
 			// The constructor is private, so this is the only way to show the form; ShowDialog
 			// blocks until the user closes it.
-			FormMessage formMessage = new FormMessage();
-			formMessage.edtMessage.Text = msg;
-			formMessage.ShowDialog();
+			using (FormMessage formMessage = new FormMessage())
+			{
+				formMessage.edtMessage.Text = msg;
+				formMessage.ShowDialog();
+			}
 		}
 
         private System.ComponentModel.IContainer components;

@@ -35,14 +35,21 @@ namespace Alsator.Utils
 			}
 		}
 		/// <summary>
-		/// Saves whenever a document is held, so changes reach the file when the object is
-		/// collected.
+		/// Saves the document when the object is collected before any Save, so changes reach the
+		/// file. A document without a root is not written, and a failure is dropped, since a
+		/// finalizer must not throw.
 		/// </summary>
 		~PrefsFile()
 		{
-			if (xdoc != null)
+			if (xdoc != null && xdoc.DocumentElement != null)
 			{
-				Save();
+				try
+				{
+					Save();
+				}
+				catch (Exception)
+				{
+				}
 			}
 		}
 
@@ -100,6 +107,8 @@ namespace Alsator.Utils
 				bw.Write(encryptedData, 0, encryptedData.Length);
 				bw.Close();
 			}
+			// The file holds this document now; a save by the finalizer later could overwrite newer data.
+			GC.SuppressFinalize(this);
 		}
 
 		protected XmlDocument GetXdoc()
