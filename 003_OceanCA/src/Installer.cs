@@ -131,10 +131,12 @@ namespace OceanCA
         {
             // The parameter file is expected directly in the install directory. Its name is fixed.
             string parameterFile = Path.Combine(this.installDir, "InstallModule.xml");
+            // A rollback runs on the instance that installed, so the install's lists go first.
+            configurations.Clear();
 
             if (!File.Exists(parameterFile))
             {
-                // This step never fails the installation. The user is warned, and the modules have
+                // A missing file never fails the installation. The user is warned, and the modules have
                 // to be registered by hand.
                 MessageBox.Show("InstallModule.xml file not found. Modules are not registered.\nYou need to register them by hand.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -283,9 +285,9 @@ namespace OceanCA
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                throw new InstallException("InstallModule.xml could not be read: " + ex.Message, ex);
             }
         }
 
@@ -594,7 +596,7 @@ namespace OceanCA
                         for (int i = 0; i < config.ProbingPaths.Count; i++)
                         {
                             if (string.Compare(str, config.ProbingPaths[i], true, System.Globalization.CultureInfo.InvariantCulture) == 0)
-                                config.ProbingPaths.RemoveAt(i);
+                                config.ProbingPaths.RemoveAt(i--);
                         }                            
                     }
 
@@ -718,7 +720,7 @@ namespace OceanCA
                         }
                     }
 
-                    // only modify if there are remaining entries
+                    // with no remaining entries the attribute is emptied
                          if (!string.IsNullOrEmpty(probingPath))
                          {
                              if (probingAttr == null)
@@ -729,6 +731,8 @@ namespace OceanCA
 
                              probingAttr.Value = probingPath;
                          }
+                         else if (probingAttr != null)
+                             probingAttr.Value = string.Empty;
                 }
 
                 doc.Save(configPath);

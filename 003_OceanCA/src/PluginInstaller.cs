@@ -173,29 +173,34 @@ namespace OceanCA
 					throw new InvalidOperationException(message, ex);
 				}
 
-				//write to MSI log
-				Context.LogMessage(string.Format("Plug-in '{0}' {1} finished with code:{2}.", info.PluginName, isInstall ? "installation" : "removal", exitCode));
-
-				// A timeout is reported before the exit code is checked, since ExitCode is only
-				// read after a completed wait.
-				if (!isPerInstaller)
+				// Disposed at the end of each plug-in; a process that timed out is ended first.
+				using (process)
 				{
-					StringBuilder errMsg = new StringBuilder(message);
-					errMsg.AppendLine();
-					errMsg.AppendLine("Plug-in installation has timed out.");
-					throw new InvalidOperationException(errMsg.ToString());
-				}
+					//write to MSI log
+					Context.LogMessage(string.Format("Plug-in '{0}' {1} finished with code:{2}.", info.PluginName, isInstall ? "installation" : "removal", exitCode));
 
-				if (exitCode != 0)
-				{
-					StringBuilder errMsg = new StringBuilder(message);
-					errMsg.AppendLine();
-					errMsg.AppendLine("Plug-in Manager error:");
-					// The output is read only after the process has exited, so a process that
-					// fills the redirected output pipe blocks and ends up as a timeout instead.
-					string ptError = process.StandardOutput.ReadToEnd();
-					errMsg.Append(ptError);
-					throw new InvalidOperationException(errMsg.ToString());
+					// A timeout is reported before the exit code is checked, since ExitCode is only
+					// read after a completed wait.
+					if (!isPerInstaller)
+					{
+						process.Kill();
+						StringBuilder errMsg = new StringBuilder(message);
+						errMsg.AppendLine();
+						errMsg.AppendLine("Plug-in installation has timed out.");
+						throw new InvalidOperationException(errMsg.ToString());
+					}
+
+					if (exitCode != 0)
+					{
+						StringBuilder errMsg = new StringBuilder(message);
+						errMsg.AppendLine();
+						errMsg.AppendLine("Plug-in Manager error:");
+						// The output is read only after the process has exited, so a process that
+						// fills the redirected output pipe blocks and ends up as a timeout instead.
+						string ptError = process.StandardOutput.ReadToEnd();
+						errMsg.Append(ptError);
+						throw new InvalidOperationException(errMsg.ToString());
+					}
 				}
 			}
 		}
@@ -302,9 +307,9 @@ namespace OceanCA
 					pluginInstallInfo = XDocument.Load(pluginInstallInfoReader);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
-				// Do nothing.
+				throw new InstallException(string.Format("{0} could not be read: {1}", pluginInstallInfoFileName, ex.Message), ex);
 			}
 
 			return pluginInstallInfo;
