@@ -32,11 +32,13 @@ namespace Alsator.Ocean
             ShowInTaskbar = false;
 
             // The icon handle comes from the 16x16 bitmap resource and is used for the form's
-            // title bar.
-            Bitmap b = new Bitmap(Resources.inpefa_icon_16x16);
-            System.IntPtr Hicon = b.GetHicon();
-            System.Drawing.Icon formIcon = System.Drawing.Icon.FromHandle(Hicon);
-            this.Icon = formIcon;
+            // title bar; the handle does not need the bitmap once it is made.
+            using (Bitmap b = new Bitmap(Resources.inpefa_icon_16x16))
+            {
+                System.IntPtr Hicon = b.GetHicon();
+                System.Drawing.Icon formIcon = System.Drawing.Icon.FromHandle(Hicon);
+                this.Icon = formIcon;
+            }
 
             // Size already reflects the client size set from the control, so the user cannot
             // shrink the form below the control's initial size.
