@@ -35,9 +35,7 @@ namespace Alsator.Ocean
             // title bar; the handle does not need the bitmap once it is made.
             using (Bitmap b = new Bitmap(Resources.inpefa_icon_16x16))
             {
-                System.IntPtr Hicon = b.GetHicon();
-                System.Drawing.Icon formIcon = System.Drawing.Icon.FromHandle(Hicon);
-                this.Icon = formIcon;
+                this.Icon = System.Drawing.Icon.FromHandle(b.GetHicon());
             }
 
             // Size already reflects the client size set from the control, so the user cannot

@@ -7,6 +7,8 @@ using Slb.Ocean.Petrel.UI;
 using Slb.Ocean.Petrel.UI.Controls;
 using SlbUI = Slb.Ocean.Petrel.UI.Controls;
 using AlsatorLicensorCommander;
+using LimitMode = Alsator.Ocean.InpefaWorkstep.Arguments.LimitMode;
+using OutputModeSettings = Alsator.Ocean.InpefaWorkstep.Arguments.OutputModeSettings;
 
 // This UI was initially created using the Windows Forms Designer.
 namespace Alsator.Ocean
@@ -238,7 +240,7 @@ namespace Alsator.Ocean
 					{
 						// Output combo indices are 0 Auto, 1 Existing and 2 Name. A bad output log
 						// only matters in Existing mode.
-						if(outMode==1) throw new UserMessageException("Selected output well log is bad (has it been deleted?).");
+						if(outMode==OutputModeSettings.Existing) throw new UserMessageException("Selected output well log is bad (has it been deleted?).");
 					}
 					else
 					{
@@ -246,14 +248,14 @@ namespace Alsator.Ocean
 					}
 				}
 			}
-			if(outMode==1)
+			if(outMode==OutputModeSettings.Existing)
 			{
 				if(outWellLogVer==null) throw new UserMessageException("Output well log not set correctly.");
 				if(!outWellLogVer.IsGood) throw new UserMessageException("Selected output log is bad (has it been deleted?).");
 			}
 
 			String outName=outputTB.Text;
-			if(outMode==2 && string.IsNullOrEmpty(outName))
+			if(outMode==OutputModeSettings.Name && string.IsNullOrEmpty(outName))
 				throw new UserMessageException("Output log name is not set.");
 
 			// Input well selection.
@@ -274,7 +276,7 @@ namespace Alsator.Ocean
 			int topMode=topLimitModeCB.SelectedIndex;
 			Slb.Ocean.Petrel.DomainObject.Well.Horizon topHor=topSurfaceDB.Obj as Slb.Ocean.Petrel.DomainObject.Well.Horizon;
 			Slb.Ocean.Petrel.DomainObject.Shapes.Surface topSurf=topSurfaceDB.Obj as Slb.Ocean.Petrel.DomainObject.Shapes.Surface;
-			if(topMode==1)
+			if(topMode==LimitMode.WellTop)
 			{
 			 	if(topHor!=null)
 				{
@@ -301,18 +303,18 @@ namespace Alsator.Ocean
 			// In Log top mode, bad text is stored as 0.
 			if(!ConvertAndCheck(topIntervalTB.Text, out topInt, mdTemplate, true))
 			{
-				if(topMode==1 || topMode==2) throw new UserMessageException("Top limit interval set incorrectly.");
+				if(topMode==LimitMode.WellTop || topMode==LimitMode.DepthMD) throw new UserMessageException("Top limit interval set incorrectly.");
 			}
 			double topMD;
 			// Depth is only required in Depth mode (2). In other modes an unparsable depth is
 			// stored as 0.
-			if(!ConvertAndCheck(topMDTB.Text, out topMD, mdTemplate) && topMode==2) throw new UserMessageException("Top limit depth set incorrectly.");
+			if(!ConvertAndCheck(topMDTB.Text, out topMD, mdTemplate) && topMode==LimitMode.DepthMD) throw new UserMessageException("Top limit depth set incorrectly.");
 
 			// Base limit.
 			int baseMode=baseLimitModeCB.SelectedIndex;
 			Slb.Ocean.Petrel.DomainObject.Well.Horizon baseHor=baseSurfaceDB.Obj as Slb.Ocean.Petrel.DomainObject.Well.Horizon;
 			Slb.Ocean.Petrel.DomainObject.Shapes.Surface baseSurf=baseSurfaceDB.Obj as Slb.Ocean.Petrel.DomainObject.Shapes.Surface;
-			if(baseMode==1)
+			if(baseMode==LimitMode.WellTop)
 			{
 			 	if(baseHor!=null)
 				{
@@ -335,13 +337,13 @@ namespace Alsator.Ocean
 			double baseInt;
 			if(!ConvertAndCheck(baseIntervalTB.Text, out baseInt, mdTemplate, true))
 			{
-				if(baseMode==1 || baseMode==2) throw new UserMessageException("Base limit interval set incorrectly.");
+				if(baseMode==LimitMode.WellTop || baseMode==LimitMode.DepthMD) throw new UserMessageException("Base limit interval set incorrectly.");
 			}
 			double baseMD;
-			if(!ConvertAndCheck(baseMDTB.Text, out baseMD, mdTemplate) && baseMode==2) throw new UserMessageException("Base limit depth set incorrectly.");
+			if(!ConvertAndCheck(baseMDTB.Text, out baseMD, mdTemplate) && baseMode==LimitMode.DepthMD) throw new UserMessageException("Base limit depth set incorrectly.");
 
 			// Other settings.
-			if(topMode==2 && baseMode==2 && topMD>baseMD) throw new UserMessageException("Base limit depth must be below top limit depth.");
+			if(topMode==LimitMode.DepthMD && baseMode==LimitMode.DepthMD && topMD>baseMD) throw new UserMessageException("Base limit depth must be below top limit depth.");
 			double procWinLen;
 			if(!ConvertAndCheck(procWinLenTB.Text, out procWinLen, mdTemplate)) throw new UserMessageException("Processing window length set incorrectly.");
 			// This is checked after unit conversion. Zero and negative lengths are rejected.
@@ -767,24 +769,24 @@ namespace Alsator.Ocean
 			// Outputs are enabled by index: Existing enables the drop box and Name enables the
 			// text box. For the limits, 1 (Well top) enables the surface and interval fields, and
 			// 2 (Depth) enables the depth and interval fields.
-			this.outputDB.Enabled=this.outputCB.SelectedIndex==1;
-			this.outputTB.Enabled=this.outputCB.SelectedIndex==2;
-			this.topSurfaceLB.Enabled=this.topLimitModeCB.SelectedIndex==1;
-			this.topSurfaceDB.Enabled=this.topLimitModeCB.SelectedIndex==1;
-			this.topIntervalLB.Enabled=this.topLimitModeCB.SelectedIndex==1 || this.topLimitModeCB.SelectedIndex==2;
+			this.outputDB.Enabled=this.outputCB.SelectedIndex==OutputModeSettings.Existing;
+			this.outputTB.Enabled=this.outputCB.SelectedIndex==OutputModeSettings.Name;
+			this.topSurfaceLB.Enabled=this.topLimitModeCB.SelectedIndex==LimitMode.WellTop;
+			this.topSurfaceDB.Enabled=this.topLimitModeCB.SelectedIndex==LimitMode.WellTop;
+			this.topIntervalLB.Enabled=this.topLimitModeCB.SelectedIndex==LimitMode.WellTop || this.topLimitModeCB.SelectedIndex==LimitMode.DepthMD;
 			this.topIntervalTB.Enabled=this.topIntervalLB.Enabled;
 			this.topIntervalUnitsLB.Enabled=this.topIntervalLB.Enabled;
-			this.topMDLB.Enabled=this.topLimitModeCB.SelectedIndex==2;
-			this.topMDTB.Enabled=this.topLimitModeCB.SelectedIndex==2;
-			this.topMDUnitsLB.Enabled=this.topLimitModeCB.SelectedIndex==2;
-			this.baseSurfaceLB.Enabled=this.baseLimitModeCB.SelectedIndex==1;
-			this.baseSurfaceDB.Enabled=this.baseLimitModeCB.SelectedIndex==1;
-			this.baseIntervalLB.Enabled=this.baseLimitModeCB.SelectedIndex==1 || this.baseLimitModeCB.SelectedIndex==2;
+			this.topMDLB.Enabled=this.topLimitModeCB.SelectedIndex==LimitMode.DepthMD;
+			this.topMDTB.Enabled=this.topLimitModeCB.SelectedIndex==LimitMode.DepthMD;
+			this.topMDUnitsLB.Enabled=this.topLimitModeCB.SelectedIndex==LimitMode.DepthMD;
+			this.baseSurfaceLB.Enabled=this.baseLimitModeCB.SelectedIndex==LimitMode.WellTop;
+			this.baseSurfaceDB.Enabled=this.baseLimitModeCB.SelectedIndex==LimitMode.WellTop;
+			this.baseIntervalLB.Enabled=this.baseLimitModeCB.SelectedIndex==LimitMode.WellTop || this.baseLimitModeCB.SelectedIndex==LimitMode.DepthMD;
 			this.baseIntervalTB.Enabled=this.baseIntervalLB.Enabled;
 			this.baseIntervalUnitsLB.Enabled=this.baseIntervalLB.Enabled;
-			this.baseMDLB.Enabled=this.baseLimitModeCB.SelectedIndex==2;
-			this.baseMDTB.Enabled=this.baseLimitModeCB.SelectedIndex==2;
-			this.baseMDUnitsLB.Enabled=this.baseLimitModeCB.SelectedIndex==2;
+			this.baseMDLB.Enabled=this.baseLimitModeCB.SelectedIndex==LimitMode.DepthMD;
+			this.baseMDTB.Enabled=this.baseLimitModeCB.SelectedIndex==LimitMode.DepthMD;
+			this.baseMDUnitsLB.Enabled=this.baseLimitModeCB.SelectedIndex==LimitMode.DepthMD;
 		}
 
 		/// <summary>
