@@ -26,7 +26,7 @@ namespace InpefaPluginLicensor
 
 		private static InpefaPluginLicensorPrefs appPrefs = null;
         private static bool isSessionStartedByCommander = false;
-        private static System.Guid sessionStartdeByCommanderUuid;
+        private static System.Guid sessionStartedByCommanderUuid;
 
 		/// <summary>
 		/// Throws when called twice. Term resets appPrefs to null, so Init may be called again
@@ -83,11 +83,11 @@ namespace InpefaPluginLicensor
         public static void SetSessionStartedByCommander(System.Guid sessionUuid)
         {
             isSessionStartedByCommander = true;
-            sessionStartdeByCommanderUuid = sessionUuid;
+            sessionStartedByCommanderUuid = sessionUuid;
         }
 
         public static bool IsSessionStartedByCommander { get { return isSessionStartedByCommander; } }
-        public static System.Guid SessionStartedByCommanderUuid { get { return sessionStartdeByCommanderUuid; } }
+        public static System.Guid SessionStartedByCommanderUuid { get { return sessionStartedByCommanderUuid; } }
 
         /// <summary>
         /// Non-interactive activation. Errors are never thrown to the caller; each one is written
@@ -170,7 +170,7 @@ namespace InpefaPluginLicensor
                     // stored id to null.
                     appPrefs.WriteLastSuccessfulGatewayUpdate(DateTime.Now);
                     if (isSessionStartedByCommander == true)
-                        appPrefs.WriteSessionStartedByCommanderUuid(sessionStartdeByCommanderUuid);
+                        appPrefs.WriteSessionStartedByCommanderUuid(sessionStartedByCommanderUuid);
                 }
                 else
                     appPrefs.WriteSessionStartedByCommanderUuid(null);

@@ -24,9 +24,9 @@ namespace InpefaPluginLicensor
 		/// </summary>
 		private void SpecialAction(string ticket)
 		{
-			string cmAccessContext;
-			uint CmAccessMode = 10;
-			string firmCode = "0001";
+			string cmActContainerSerial;
+			uint firmCode = 10;
+			string codeMeterActId = "0001";
 
 			String webServiceRoot = "http://lc.codemeter.com/32260/gateways/";
 			String ticketLicenseId = "";
@@ -56,7 +56,7 @@ namespace InpefaPluginLicensor
 
 			//GetLicenseInformationFile
 			WibuLcGatewayApi.JsonGetLicenseInformationFile getLicenseInformationFileObj;
-			status = WibuLcGatewayApi.JsonCall.GetLicenseInformationFile(ticket, CmAccessMode, ticketLicenseId, webServiceRoot, out getLicenseInformationFileObj);
+			status = WibuLcGatewayApi.JsonCall.GetLicenseInformationFile(ticket, firmCode, ticketLicenseId, webServiceRoot, out getLicenseInformationFileObj);
 			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
@@ -64,7 +64,7 @@ namespace InpefaPluginLicensor
 
 			//RegisterCmActContainerBuffer
 			//(Create secure container based on license information file)
-			bool bRet = WibuLcGatewayApi.CodeMeter.RegisterCmActContainerBuffer(getLicenseInformationFileObj.Result.licenseInformationFile, CmAccessMode, firmCode, out cmAccessContext);
+			bool bRet = WibuLcGatewayApi.CodeMeter.RegisterCmActContainerBuffer(getLicenseInformationFileObj.Result.licenseInformationFile, firmCode, codeMeterActId, out cmActContainerSerial);
 			if (!bRet)
 			{
 				return;
@@ -73,9 +73,9 @@ namespace InpefaPluginLicensor
 			//GetRemoteContextBuffer
 			//(Create secure container context)
 			String licenseRequest;
-			// Must follow the registration, because the request is built from the cmAccessContext
+			// Must follow the registration, because the request is built from the cmActContainerSerial
 			// that call produced.
-			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmAccessContext, CmAccessMode, out licenseRequest);
+			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmActContainerSerial, firmCode, out licenseRequest);
 			if (!bRet)
 			{
 				return;
@@ -83,7 +83,7 @@ namespace InpefaPluginLicensor
 
 			//Request CmActLicense from the license server
 			WibuLcGatewayApi.JsonGetLicenses getLicensesObj;
-			status = WibuLcGatewayApi.JsonCall.GetLicenses(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out getLicensesObj);
+			status = WibuLcGatewayApi.JsonCall.GetLicenses(ticket, firmCode, licenseRequest, ticketLicenseId, webServiceRoot, out getLicensesObj);
 			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
@@ -111,14 +111,14 @@ namespace InpefaPluginLicensor
 			licenseUpdateRequest = getLicenseUpdateAgainObj.Result.updateContext;
 
 			// Feed Context with Information returned from last License Server Call
-			bRet = WibuLcGatewayApi.CodeMeter.SetRemoteUpdateBuffer(licenseUpdateRequest, out cmAccessContext);
+			bRet = WibuLcGatewayApi.CodeMeter.SetRemoteUpdateBuffer(licenseUpdateRequest, out cmActContainerSerial);
 			if (!bRet)
 			{
 				return;
 			}
 
 			// Get next Information to be send to License Server
-			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmAccessContext, CmAccessMode, out licenseRequest);
+			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmActContainerSerial, firmCode, out licenseRequest);
 			if (!bRet)
 			{
 				return;
@@ -126,14 +126,14 @@ namespace InpefaPluginLicensor
 
 			// Send Information returned from last API call to License Server
 			WibuLcGatewayApi.JsonConfirmLicenseUpdate jsonConfirmLicenseUpdate;
-			status = WibuLcGatewayApi.JsonCall.ConfirmLicenseUpdate(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonConfirmLicenseUpdate);
+			status = WibuLcGatewayApi.JsonCall.ConfirmLicenseUpdate(ticket, firmCode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonConfirmLicenseUpdate);
 			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
 
 			// Get next Information to be send to License Server
-			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmAccessContext, CmAccessMode, out licenseRequest);
+			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmActContainerSerial, firmCode, out licenseRequest);
 			if (!bRet)
 			{
 				return;
@@ -141,26 +141,26 @@ namespace InpefaPluginLicensor
 
 			// Returning on every license...
 			WibuLcGatewayApi.JsonReturnLicenses jsonReturnLicences;
-			status = WibuLcGatewayApi.JsonCall.ReturnLicenses(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonReturnLicences);
+			status = WibuLcGatewayApi.JsonCall.ReturnLicenses(ticket, firmCode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonReturnLicences);
 			if (status != WibuLcGatewayApi.JsonReturnType.Ok)
 			{
 				return;
 			}
-			bRet = WibuLcGatewayApi.CodeMeter.SetRemoteUpdateBuffer(jsonReturnLicences.Result.updateContext, out cmAccessContext);
+			bRet = WibuLcGatewayApi.CodeMeter.SetRemoteUpdateBuffer(jsonReturnLicences.Result.updateContext, out cmActContainerSerial);
 			if (!bRet)
 			{
 				return;
 			}
 
 			// Get next Information to be send to License Server
-			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmAccessContext, CmAccessMode, out licenseRequest);
+			bRet = WibuLcGatewayApi.CodeMeter.GetRemoteContextBuffer(cmActContainerSerial, firmCode, out licenseRequest);
 			if (!bRet)
 			{
 				return;
 			}
 
 			// Send Information returned from last API call to License Server
-			status = WibuLcGatewayApi.JsonCall.ConfirmLicenseUpdate(ticket, CmAccessMode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonConfirmLicenseUpdate);
+			status = WibuLcGatewayApi.JsonCall.ConfirmLicenseUpdate(ticket, firmCode, licenseRequest, ticketLicenseId, webServiceRoot, out jsonConfirmLicenseUpdate);
 		}
 
 

@@ -77,7 +77,7 @@ namespace InpefaPluginLicensor
 					this.Cursor = Cursors.Default;
 
 					// If required, check for the presence of and, if required, install ALSATOR_Internet_Software_Activation.CmActContainer
-					if (curCmContainerTypeDetails.FirmCode == 5000097u)
+					if (curCmContainerTypeDetails.FirmCode == Alsator.Wibu.InternetSoftwareActivation.ALSATOR_CM_ACT_FIRM_CODE)
 					{
 						if (!Alsator.Wibu.InternetSoftwareActivation.IsAlsatorCmActContainerInstalled(CodeMeter.CmAccessOption.cmDefaultAccess))
 						{

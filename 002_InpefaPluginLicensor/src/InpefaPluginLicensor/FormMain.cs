@@ -17,7 +17,7 @@ namespace InpefaPluginLicensor
 		public static FormActivating Activating;
 		public static string AdPageOnline = "http://www.vendor.example/inpefa/licensor/";
 		public static string AdPageOffline = "advertisement.htm";
-		public static string ErrorTextFileNotFount = "The help text for this page could not be loaded.";
+		public static string ErrorTextFileNotFound = "The help text for this page could not be loaded.";
 
 		public FormMain()
 		{

@@ -87,7 +87,7 @@ namespace InpefaPluginLicensor
 				}
 				catch
 				{
-					textHelp.Text = FormMain.ErrorTextFileNotFount;
+					textHelp.Text = FormMain.ErrorTextFileNotFound;
 				}
       }
       else

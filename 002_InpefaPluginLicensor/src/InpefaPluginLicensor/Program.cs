@@ -11,11 +11,11 @@ namespace InpefaPluginLicensor
     [STAThread]
     static void Main()
     {
-            bool ShowForm = true;
+            bool showForm = true;
 
             CommandLineParser clParser = new CommandLineParser();
             // Any session type other than the two commander types goes straight to the main form.
-            CommandLineParser.SessionType GType = clParser.GetSessionType();
+            CommandLineParser.SessionType sessionType = clParser.GetSessionType();
 
 
             // Wenn CodeMeter Commander 2.11 oder höher eine Session startet (also
@@ -24,14 +24,14 @@ namespace InpefaPluginLicensor
             // (Hintergrund: Falls auch GUI angefordert wurde, der CodeMeter Commander
             // beendet aber die Session aus irgendwelchem Grund, vermutlich ist bei diesem
             // der GUI noch nicht implementiert)
-            if (GType == CommandLineParser.SessionType.STARTED_BY_COMMANDER_WITH_GUI ||
-                GType == CommandLineParser.SessionType.STARTED_BY_COMMANDER_HIDDEN)
+            if (sessionType == CommandLineParser.SessionType.STARTED_BY_COMMANDER_WITH_GUI ||
+                sessionType == CommandLineParser.SessionType.STARTED_BY_COMMANDER_HIDDEN)
             {
                 // The session UUID is recorded for both commander types. A session with GUI then
                 // still opens the main form below.
                 AppSystem.SetSessionStartedByCommander(clParser.GetSessionUuid());
 
-                if (GType == CommandLineParser.SessionType.STARTED_BY_COMMANDER_HIDDEN)
+                if (sessionType == CommandLineParser.SessionType.STARTED_BY_COMMANDER_HIDDEN)
                 {
                     // Es muß die Hidden Session auf den Weg gebracht werden.
                     // Wichtig: In der Hidden Session muß die Anwendung unterdrückt
@@ -57,11 +57,11 @@ namespace InpefaPluginLicensor
                         Environment.Exit(-1);
                     }
                     // The hidden path never shows the main form.
-                    ShowForm = false;
+                    showForm = false;
                 }
             }
 
-            if (ShowForm)
+            if (showForm)
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);

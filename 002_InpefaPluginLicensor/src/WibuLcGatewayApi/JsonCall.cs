@@ -24,9 +24,9 @@ namespace WibuLcGatewayApi
 			String parameter = "id=" + ticket + "&lang=en";
 
 			String response;
-			String cookies;
+			String message;
 			ticketInformation = null;
-			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out cookies);
+			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out message);
 
 			// Only this call passes ProxyAuthenticationRequired straight back, because
 			// GetTicketInfo retries on it. The other calls go on to deserialize whatever response
@@ -64,9 +64,9 @@ namespace WibuLcGatewayApi
 			String parameter = String.Format("id={0}&firmcode={1}&context={2}&ticketlicenseids={3}&lang=en", ticket, firmCode, context, ticketLicenseIds);
 
 			String response;
-			String cookies;
+			String message;
 			getLicenses = null;
-			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out cookies);
+			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out message);
 
 			if ((jsonReturnType == JsonReturnType.ServerNotFound) ||
 				(jsonReturnType == JsonReturnType.TemporarilyUnreachable) ||
@@ -94,9 +94,9 @@ namespace WibuLcGatewayApi
 			String parameter = String.Format("id={0}&firmcode={1}&context={2}&ticketlicenseids={3}&lang=en", ticket, firmCode, context, ticketLicenseIds);
 
 			String response;
-			String cookies;
+			String message;
 			returnLicenses = null;
-			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out cookies);
+			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out message);
 
 			if ((jsonReturnType == JsonReturnType.ServerNotFound) ||
 				(jsonReturnType == JsonReturnType.TemporarilyUnreachable) ||
@@ -124,9 +124,9 @@ namespace WibuLcGatewayApi
 			String parameter = String.Format("id={0}&firmcode={1}&context={2}&ticketlicenseids={3}&lang=en", ticket, firmCode, context, ticketLicenseIds);
 
 			String response;
-			String cookies;
+			String message;
 			confirmLicenseUpdate = null;
-			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out cookies);
+			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out message);
 
 			if ((jsonReturnType == JsonReturnType.ServerNotFound) ||
 				(jsonReturnType == JsonReturnType.TemporarilyUnreachable) ||
@@ -154,9 +154,9 @@ namespace WibuLcGatewayApi
 			String parameter = String.Format("id={0}&firmcode={1}&ticketlicenseids={2}&lang=en", ticket, firmCode, ticketLicenseIds);
 
 			String response;
-			String cookies;
+			String message;
 			getLicenseInformationFile = null;
-			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out cookies);
+			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out message);
 
 			if ((jsonReturnType == JsonReturnType.ServerNotFound) ||
 				(jsonReturnType == JsonReturnType.TemporarilyUnreachable) ||
@@ -185,9 +185,9 @@ namespace WibuLcGatewayApi
 			String parameter = String.Format("id={0}&serial={1}&lang=en", ticket, serial);
 
 			String response;
-			String cookies;
+			String message;
 			getLicenseUpdateAgain = null;
-			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out cookies);
+			JsonReturnType jsonReturnType = Communication.doWebRequest(url, parameter, out response, out message);
 
 			if ((jsonReturnType == JsonReturnType.ServerNotFound) ||
 				(jsonReturnType == JsonReturnType.TemporarilyUnreachable) ||

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace Alsator.Utils
 {
-	using Alsator.Utils;
-
 	/// <summary>
 	/// This form report messages to the end user when the program doesn't work in command line mode.
 	/// </summary>
