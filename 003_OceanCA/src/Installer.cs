@@ -166,8 +166,7 @@ namespace OceanCA
 
                     Configuration cfg = null;
                     // When there is no filename attribute, the host's main config file is assumed.
-                    // This duplicates Configuration.DefaultFileName.
-                    string cfgFileName = "petrel.exe.config";
+                    string cfgFileName = Configuration.DefaultFileName;
                     XmlAttribute fileNameAttr = node.Attributes["filename"];
                     if (fileNameAttr != null)
                         cfgFileName = fileNameAttr.Value;
@@ -324,7 +323,7 @@ namespace OceanCA
                             // Its meaning is defined by that tool.
                             args[4] = true;
 
-                            retVal = this.CallRegisterModule(configManager, "AddModuleGroup", new Type[] { typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.Boolean) }, args);
+                            this.CallRegisterModule(configManager, "AddModuleGroup", new Type[] { typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.Boolean) }, args);
                         }
                         else
                         {
@@ -343,7 +342,7 @@ namespace OceanCA
                                 args[2] = module.TrustName;
                                 args[3] = true;
 
-                                retVal = this.CallRegisterModule(configManager, "RemoveModule", new Type[] { typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.Boolean) }, args);
+                                this.CallRegisterModule(configManager, "RemoveModule", new Type[] { typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.Boolean) }, args);
                             }
                         }
                     }
@@ -355,10 +354,10 @@ namespace OceanCA
                         args[1] = true;
 
                         // On install, probing paths are added even when a config has no modules.
-                        retVal = this.CallRegisterModule(configManager, "AddProbingPath", new Type[] { typeof(System.String), typeof(System.Boolean) }, args);
+                        this.CallRegisterModule(configManager, "AddProbingPath", new Type[] { typeof(System.String), typeof(System.Boolean) }, args);
                     }
 
-                    retVal = this.CallRegisterModule(configManager, "Save", Type.EmptyTypes, new object[0]);
+                    this.CallRegisterModule(configManager, "Save", Type.EmptyTypes, new object[0]);
                 }
             }
             else
@@ -382,7 +381,7 @@ namespace OceanCA
                             args[2] = module.TrustName;
                             args[3] = true;
 
-                            retVal = this.CallRegisterModule(configManager, "RemoveModule", new Type[] { typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.Boolean) }, args);
+                            this.CallRegisterModule(configManager, "RemoveModule", new Type[] { typeof(System.String), typeof(System.String), typeof(System.String), typeof(System.Boolean) }, args);
                         }
                     }
 
@@ -391,10 +390,10 @@ namespace OceanCA
                         object[] args = new object[1];
                         args[0] = path;
 
-                        retVal = this.CallRegisterModule(configManager, "RemoveProbingPath", new Type[] { typeof(System.String) }, args);
+                        this.CallRegisterModule(configManager, "RemoveProbingPath", new Type[] { typeof(System.String) }, args);
                     }
 
-                    retVal = this.CallRegisterModule(configManager, "Save", Type.EmptyTypes, new object[0]);
+                    this.CallRegisterModule(configManager, "Save", Type.EmptyTypes, new object[0]);
                 }
             }
         }
@@ -437,14 +436,14 @@ namespace OceanCA
                 {
                     // The default is always present => if a module is not found in the registration file, it must be registered to the default trust.
 
-                    XmlNode trustNode = moduleGroupsNode.SelectSingleNode(string.Format("add[@trustName='{0}']/modules", module.TrustName));
+                    XmlNode modulesNode = moduleGroupsNode.SelectSingleNode(string.Format("add[@trustName='{0}']/modules", module.TrustName));
 
                   
                     // Trust names and registration strings go straight into XPath literals, so a
                     // value containing an apostrophe makes the query throw.
                     XmlNode node = null;
                     // Add or remove the trust depending on the isRegister value
-                    if (trustNode == null)
+                    if (modulesNode == null)
                     {
                         // add the trust part
                         node = doc.CreateElement("add");
@@ -452,8 +451,8 @@ namespace OceanCA
                         attr.Value = module.TrustName;
                         node.Attributes.Append(attr);
 
-                        trustNode = doc.CreateElement("modules");
-                        node.AppendChild(trustNode);
+                        modulesNode = doc.CreateElement("modules");
+                        node.AppendChild(modulesNode);
                         moduleGroupsNode.AppendChild(node);
 
                         // make sure a non-default trust is listed in the trusts too
@@ -466,24 +465,24 @@ namespace OceanCA
                         // An existing entry with a matching moduleType is renamed or removed. When
                         // the trust group was just created, the code falls through to add the
                         // entry.
-                        node = trustNode.SelectSingleNode(string.Format("add[@moduleType='{0}']", module.RegistrationString));
+                        node = modulesNode.SelectSingleNode(string.Format("add[@moduleType='{0}']", module.RegistrationString));
                         // remove or edit node
                         if (node != null)
                         {
                             // entry for removing
                             if (!module.IsRegister)
                             {
-                                trustNode.RemoveChild(node);
+                                modulesNode.RemoveChild(node);
                                 // not removing the default / optional
                                 if (module.TrustName == Trust.Default)
                                     continue;
 
                                 // A non-default trust group left with no entries is removed
                                 // together with its parent add element.
-                                if (trustNode.ChildNodes.Count < 1) // removing the trust name node
+                                if (modulesNode.ChildNodes.Count < 1) // removing the trust name node
                                 {
-                                    XmlNode groupNode = trustNode.ParentNode;
-                                    groupNode.RemoveChild(trustNode);
+                                    XmlNode groupNode = modulesNode.ParentNode;
+                                    groupNode.RemoveChild(modulesNode);
                                     moduleGroupsNode.RemoveChild(groupNode);
                                 }
                             }
@@ -528,7 +527,7 @@ namespace OceanCA
                             attr.Value = module.Name;
                             node.Attributes.Append(attr);
                         }
-                        trustNode.AppendChild(node);
+                        modulesNode.AppendChild(node);
                     }
                 }
 
@@ -656,19 +655,19 @@ namespace OceanCA
 
                 foreach (Module module in config.Modules)
                 {
-                    XmlNode trustNode = moduleGroupsNode.SelectSingleNode(string.Format("add[@trustName='{0}']/modules", module.TrustName));
-                    if (trustNode != null)
+                    XmlNode modulesNode = moduleGroupsNode.SelectSingleNode(string.Format("add[@trustName='{0}']/modules", module.TrustName));
+                    if (modulesNode != null)
                     {                     
-                        XmlNode node = trustNode.SelectSingleNode(string.Format("add[@moduleType='{0}']", module.RegistrationString));
+                        XmlNode node = modulesNode.SelectSingleNode(string.Format("add[@moduleType='{0}']", module.RegistrationString));
                         // remove node
                         if (node != null)
                         {
-                            trustNode.RemoveChild(node);
+                            modulesNode.RemoveChild(node);
                             // not removing the default / optional
                             // if there are no more nodes for that trustname, remove the trustname node too
-                            if (module.TrustName != Trust.Default && trustNode.ChildNodes.Count < 1)                            
+                            if (module.TrustName != Trust.Default && modulesNode.ChildNodes.Count < 1)                            
                             {
-                                moduleGroupsNode.RemoveChild(trustNode.ParentNode);
+                                moduleGroupsNode.RemoveChild(modulesNode.ParentNode);
                                 trustNames.Add(module.TrustName);
                             }
                         }
@@ -812,24 +811,15 @@ namespace OceanCA
                 args[2] = this.productVersion;
                 args[3] = appShellCode;
 
-                object retVal = this.CallRegisterPlugin("RegisterPlugin", args);
-                // The result is read but not acted on, so a failed registration does not stop the
-                // install.
-                if (retVal is bool)
-                {
-                    bool temp = (bool)retVal;
-                }
+                // The result is not acted on, so a failed registration does not stop the install.
+                this.CallRegisterPlugin("RegisterPlugin", args);
             }
             else
             {
                 object[] args = new object[1];
                 args[0] = this.productCode;
 
-                object retVal = this.CallRegisterPlugin("UnregisterPlugin", args);
-                if (retVal is bool)
-                {
-                    bool temp = (bool)retVal;
-                }
+                this.CallRegisterPlugin("UnregisterPlugin", args);
             }
         }
 

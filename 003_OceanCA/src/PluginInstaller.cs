@@ -128,7 +128,7 @@ namespace OceanCA
 			// Appended directly after /install or /uninstall, so it must keep its leading space.
 			string forAllUsers = scope == "AllUsers" ? " /allUsers" : string.Empty;
 
-			bool isPerInstaller = false;
+			bool exitedInTime = false;
 			int exitCode = -1;
 
 			foreach (PluginInstallInfo info in PluginHelper.GetPluginInstallInfo(PluginInstallInfo))
@@ -162,8 +162,8 @@ namespace OceanCA
 					process = Process.Start(processInfo);
 					// Waits at most 30 seconds per plug-in; if it times out, exitCode keeps its
 					// previous value (-1, or the prior plug-in's code) for the log line below.
-					isPerInstaller = process.WaitForExit(30000);
-					if (isPerInstaller)
+					exitedInTime = process.WaitForExit(30000);
+					if (exitedInTime)
 						exitCode = process.ExitCode;
 				}
 				catch (Exception ex)
@@ -181,7 +181,7 @@ namespace OceanCA
 
 					// A timeout is reported before the exit code is checked, since ExitCode is only
 					// read after a completed wait.
-					if (!isPerInstaller)
+					if (!exitedInTime)
 					{
 						process.Kill();
 						StringBuilder errMsg = new StringBuilder(message);
