@@ -97,7 +97,7 @@ public class UserMessageForm : System.Windows.Forms.Form
         // Any failure to open the link is swallowed, so the dialog stays open.
         try
         {
-            Process process = Process.Start(BuyUrl);
+            Process.Start(BuyUrl);
         }
         catch
         {

@@ -7,8 +7,7 @@ static class AppUtils
     public static string GetModuleFolder()
     {
         // This library's own folder, not the host's, with a trailing backslash.
-        string s = Assembly.GetExecutingAssembly().Location;
-        return Path.GetDirectoryName(s) + @"\";
+        return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\";
     }
 
     /// <summary>
