@@ -47,8 +47,7 @@ namespace WibuLcGatewayApi
         {
             // Concatenation can collide: 12 with "3" and 1 with "23" both hash "123". A collision
             // only costs an extra Equals call.
-            string temp = string.Format("{0}{1}", FirmCode, CodeMeterActId);
-            return temp.GetHashCode();
+            return string.Format("{0}{1}", FirmCode, CodeMeterActId).GetHashCode();
         }
     }
 }

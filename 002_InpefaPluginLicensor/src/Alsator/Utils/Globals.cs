@@ -23,8 +23,7 @@ namespace Alsator.Utils
 			// Example: 86400 seconds gives 2 Jan 2000 00:00. Values that fall outside the DateTime
 			// range throw.
 			Int64 ticks = seconds * TimeSpan.TicksPerSecond + new DateTime(2000, 1, 1).Ticks;
-			DateTime dt = new DateTime(ticks);
-			return dt;
+			return new DateTime(ticks);
 		}
 
 		public static string GetMessage(Exception ex, string innerExceptSep = "\n")
